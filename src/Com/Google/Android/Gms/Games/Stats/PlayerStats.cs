@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Every value is read-only and comes back from a loadPlayerStats request.
+	/// </summary>
+	public interface PlayerStats
+	{
+		float getAverageSessionLength();
+		float getChurnProbability();
+		int getDaysSinceLastPlayed();
+		int getNumberOfPurchases();
+		int getNumberOfSessions();
+		float getSessionPercentile();
+		float getSpendPercentile();
+		float getSpendProbability();
+		float getHighSpenderProbability();
+		float getTotalSpendNext28Days();	
+	}
+}
