@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -44,13 +45,20 @@ public class PlanTests
         List<Transform> met = Enumerable.Range(1, 28).Select(Play.Row)
             .Where(r => r.position.z > 6 && r.position.z < 25).OrderBy(r => r.position.z).ToList();
         Assert.Equal(19, met.Count);
+        bool[] freed = new bool[6];
         for (int k = 0; k < met.Count; k++)
         {
             Assert.Equal(plan[k + 1].isLineActive() ? "1" : "2", Play.DetectorName(met[k]));
             int[] cols = Cols(plan[k + 1]);
             for (int col = 1; col <= 5; col++)
+            {
                 Assert.Equal(cols[col - 1] != 0, Play.Cube(met[k], col).isKinematic);
+                freed[col] |= cols[col - 1] == 0;
+            }
         }
+        // A free cell of column n plays the press of tampon 6 - n
+        for (int col = 1; col <= 5; col++)
+            Assert.Equal(freed[col] ? "animTampon" + (6 - col) : null, Play.Find<Animator>("tampon" + (6 - col)).playedState);
         // The rows before the bar's start are left whole and inactive
         Transform first = Play.Row(3);
         Assert.Equal("2", Play.DetectorName(first));
@@ -87,6 +95,20 @@ public class PlanTests
         Assert.All(Enumerable.Range(1, 5),
             col => Assert.Equal(Constants.COLOR_NIV_2, Play.Cube(programmed, col).GetComponent<Renderer>().material));
         Assert.Equal(2, UtilsBall.Instance.getNiveau());
+    }
+
+    [Fact]
+    public void RowsPastThePlanAreRandomAndInactive()
+    {
+        Play.NewGame();
+        EngineLoop.Step();
+        Destructor destructor = Play.Find<Destructor>("destructorDectecteur");
+        typeof(Destructor).GetField("numLine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(destructor, 1501);
+
+        destructor.destruction("ligne05");
+        Assert.Equal("2", Play.DetectorName(Play.Row(5)));
+        Assert.Equal(0, UtilsBall.Instance.getNiveauReel());
+        Assert.False(UtilsBall.Instance.isAffichageNiveauSurWall());
     }
 
     [Fact]

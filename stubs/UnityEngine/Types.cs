@@ -51,9 +51,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
         public float w;
 
         public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
@@ -88,12 +85,11 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader { get; }
         public Color color { get; set; }
 
         public Material(Shader shader)
         {
-            this.shader = shader;
+            name = shader.name;
         }
     }
 }
