@@ -661,6 +661,7 @@ public class Destructor : MonoBehaviour {
                 ((nLine > 1310) && (nLine < 1320)) ||
                 ((nLine > 1370) && (nLine < 1380)) ||
                 ((nLine > 1430) && (nLine < 1440)) ||
+                ((nLine > 1490) && (nLine < 1500)) ||
                 ((nLine > 1590) && (nLine < 1600)) ||
                 ((nLine > 1650) && (nLine < 1660)) ||
                 ((nLine > 1710) && (nLine < 1720)) ||

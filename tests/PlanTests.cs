@@ -25,6 +25,7 @@ public class PlanTests
             Destructor destructor = Play.Find<Destructor>("destructorDectecteur");
 
             Assert.Equal(new[] { 0, 1, 1, 1, 1, 1, 0 }, destructor.lineProgramming(55, 1));
+            Assert.Equal(new[] { 0, 1, 1, 1, 1, 1, 0 }, destructor.lineProgramming(1495, 25));
             int[] level1 = destructor.lineProgramming(10, 1);
             Assert.InRange(FreeCells(level1), 1, 2);
             Assert.Equal(1, level1[6]);
