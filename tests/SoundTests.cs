@@ -17,6 +17,14 @@ public class SoundTests
         return true;
     }
 
+    // The stored setting, the On/Off label and the button's colour of a menu option
+    private static void AssertOption(string option, string setting, bool on)
+    {
+        Assert.Equal(on ? 1 : 0, PlayerPrefs.GetInt(setting, 1));
+        Assert.Equal(Lang.Get(on ? "textOn" : "textOff"), Play.Find<TextMesh>(option + "Text").text);
+        Assert.Equal(on ? Color.cyan : Color.red, Play.Find<Renderer>(option).material.color);
+    }
+
     [Fact]
     public void MenuOptionsToggleTheStoredSettingLabelColourAndMutes()
     {
@@ -25,30 +33,22 @@ public class SoundTests
         UtilsBall.Instance.initSonSceneMenu();
 
         UtilsBall.Instance.changeEtatMusic();
-        Assert.Equal(0, PlayerPrefs.GetInt("MusicActive", 1));
-        Assert.Equal(Lang.Get("textOff"), Play.Find<TextMesh>("menuOptionsMusicText").text);
-        Assert.Equal(Color.red, Play.Find<Renderer>("menuOptionsMusic").material.color);
+        AssertOption("menuOptionsMusic", "MusicActive", false);
         Assert.True(Muted("MainCamera"));
         Assert.False(Muted("menuMainPlay"));
 
         UtilsBall.Instance.changeEtatMusic();
-        Assert.Equal(1, PlayerPrefs.GetInt("MusicActive", 1));
-        Assert.Equal(Lang.Get("textOn"), Play.Find<TextMesh>("menuOptionsMusicText").text);
-        Assert.Equal(Color.cyan, Play.Find<Renderer>("menuOptionsMusic").material.color);
+        AssertOption("menuOptionsMusic", "MusicActive", true);
         Assert.False(Muted("MainCamera"));
 
         UtilsBall.Instance.changeEtatEffect();
-        Assert.Equal(0, PlayerPrefs.GetInt("EffectActive", 1));
-        Assert.Equal(Lang.Get("textOff"), Play.Find<TextMesh>("menuOptionsEffectText").text);
-        Assert.Equal(Color.red, Play.Find<Renderer>("menuOptionsEffect").material.color);
+        AssertOption("menuOptionsEffect", "EffectActive", false);
         Assert.True(Muted("menuMainPlay"));
         Assert.True(Muted("langFr"));
         Assert.False(Muted("MainCamera"));
 
         UtilsBall.Instance.changeEtatEffect();
-        Assert.Equal(1, PlayerPrefs.GetInt("EffectActive", 1));
-        Assert.Equal(Lang.Get("textOn"), Play.Find<TextMesh>("menuOptionsEffectText").text);
-        Assert.Equal(Color.cyan, Play.Find<Renderer>("menuOptionsEffect").material.color);
+        AssertOption("menuOptionsEffect", "EffectActive", true);
         Assert.False(Muted("menuMainPlay"));
         Assert.False(Muted("langFr"));
     }
