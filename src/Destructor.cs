@@ -677,11 +677,11 @@ public class Destructor : MonoBehaviour {
             programmingCol[6] = 0;
         }
         else {
-            // In the counting step below, nb_1 counts free cells (0) and nb_0 counts blocked cells
-            // (1), despite the names. Columns are visited in random order, so the forced values do
-            // not always fall on the same column.
-            int nb_1 = 0;
-            int nb_0 = 0;
+            // In the counting step below, nbLibre counts free cells (0) and nbBloque counts blocked
+            // cells (1). Columns are visited in random order, so the forced values do not always fall
+            // on the same column.
+            int nbLibre = 0;
+            int nbBloque = 0;
             int lastResult = 0;
             // For these levels, once two cells are free the rest are forced blocked, and if four
             // are already blocked the last one is forced free. A column is forced free on its
@@ -699,11 +699,11 @@ public class Destructor : MonoBehaviour {
                     int numCol = rNumbers[rIndex]; //get what number the random index is
                     if (numCol == 1)
                     {
-                        if (nb_1 > 1)
+                        if (nbLibre > 1)
                         {
                             col1 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col1 = 0;
                         }
@@ -729,11 +729,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 2)
                     {
-                        if (nb_1 > 1)
+                        if (nbLibre > 1)
                         {
                             col2 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col2 = 0;
                         }
@@ -757,11 +757,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 3)
                     {
-                        if (nb_1 > 1)
+                        if (nbLibre > 1)
                         {
                             col3 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col3 = 0;
                         }
@@ -785,11 +785,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 4)
                     {
-                        if (nb_1 > 1)
+                        if (nbLibre > 1)
                         {
                             col4 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col4 = 0;
                         }
@@ -813,11 +813,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 5)
                     {
-                        if (nb_1 > 1)
+                        if (nbLibre > 1)
                         {
                             col5 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col5 = 0;
                         }
@@ -843,10 +843,10 @@ public class Destructor : MonoBehaviour {
                     // Compte le nombre de case libre et bloque
                     if (lastResult == 0)
                     {
-                        nb_1 = nb_1 + 1;
+                        nbLibre = nbLibre + 1;
                     }
                     else {
-                        nb_0 = nb_0 + 1;
+                        nbBloque = nbBloque + 1;
                     }
                     rNumbers.RemoveAt(rIndex); //this makes it so you don't use the same number twice
                 }
@@ -863,11 +863,11 @@ public class Destructor : MonoBehaviour {
                     int numCol = rNumbers[rIndex]; //get what number the random index is
                     if (numCol == 1)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col1 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col1 = 0;
                         }
@@ -891,11 +891,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 2)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col2 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col2 = 0;
                         }
@@ -919,11 +919,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 3)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col3 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col3 = 0;
                         }
@@ -947,11 +947,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 4)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col4 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col4 = 0;
                         }
@@ -975,11 +975,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 5)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col5 = 1;
                         }
-                        else if (nb_0 == 4)
+                        else if (nbBloque == 4)
                         {
                             col5 = 0;
                         }
@@ -1005,10 +1005,10 @@ public class Destructor : MonoBehaviour {
                     // Compte le nombre de case libre et bloque
                     if (lastResult == 0)
                     {
-                        nb_1 = nb_1 + 1;
+                        nbLibre = nbLibre + 1;
                     }
                     else {
-                        nb_0 = nb_0 + 1;
+                        nbBloque = nbBloque + 1;
                     }
                     rNumbers.RemoveAt(rIndex); //this makes it so you don't use the same number twice
                 }
@@ -1025,11 +1025,11 @@ public class Destructor : MonoBehaviour {
                     int numCol = rNumbers[rIndex]; //get what number the random index is
                     if (numCol == 1)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col1 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col1 = 0;
                         }
@@ -1053,11 +1053,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 2)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col2 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col2 = 0;
                         }
@@ -1081,11 +1081,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 3)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col3 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col3 = 0;
                         }
@@ -1109,11 +1109,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 4)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col4 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col4 = 0;
                         }
@@ -1137,11 +1137,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 5)
                     {
-                        if (nb_1 > 2)
+                        if (nbLibre > 2)
                         {
                             col5 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col5 = 0;
                         }
@@ -1167,10 +1167,10 @@ public class Destructor : MonoBehaviour {
                     // Compte le nombre de case libre et bloque
                     if (lastResult == 0)
                     {
-                        nb_1 = nb_1 + 1;
+                        nbLibre = nbLibre + 1;
                     }
                     else {
-                        nb_0 = nb_0 + 1;
+                        nbBloque = nbBloque + 1;
                     }
                     rNumbers.RemoveAt(rIndex); //this makes it so you don't use the same number twice
                 }
@@ -1187,11 +1187,11 @@ public class Destructor : MonoBehaviour {
                     int numCol = rNumbers[rIndex]; //get what number the random index is
                     if (numCol == 1)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col1 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col1 = 0;
                         }
@@ -1215,11 +1215,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 2)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col2 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col2 = 0;
                         }
@@ -1243,11 +1243,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 3)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col3 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col3 = 0;
                         }
@@ -1271,11 +1271,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 4)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col4 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col4 = 0;
                         }
@@ -1299,11 +1299,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 5)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col5 = 1;
                         }
-                        else if (nb_0 == 3)
+                        else if (nbBloque == 3)
                         {
                             col5 = 0;
                         }
@@ -1328,10 +1328,10 @@ public class Destructor : MonoBehaviour {
                     // Compte le nombre de case libre et bloque
                     if (lastResult == 0)
                     {
-                        nb_1 = nb_1 + 1;
+                        nbLibre = nbLibre + 1;
                     }
                     else {
-                        nb_0 = nb_0 + 1;
+                        nbBloque = nbBloque + 1;
                     }
                     rNumbers.RemoveAt(rIndex); //this makes it so you don't use the same number twice
 
@@ -1349,11 +1349,11 @@ public class Destructor : MonoBehaviour {
                     int numCol = rNumbers[rIndex]; //get what number the random index is
                     if (numCol == 1)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col1 = 1;
                         }
-                        else if (nb_0 == 2)
+                        else if (nbBloque == 2)
                         {
                             col1 = 0;
                         }
@@ -1377,11 +1377,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 2)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col2 = 1;
                         }
-                        else if (nb_0 == 2)
+                        else if (nbBloque == 2)
                         {
                             col2 = 0; //(que des 0)
                         }
@@ -1405,11 +1405,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 3)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col3 = 1;
                         }
-                        else if (nb_0 == 2)
+                        else if (nbBloque == 2)
                         {
                             col3 = 0;
                         }
@@ -1433,11 +1433,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 4)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col4 = 1;
                         }
-                        else if (nb_0 == 2)
+                        else if (nbBloque == 2)
                         {
                             col4 = 0;
                         }
@@ -1461,11 +1461,11 @@ public class Destructor : MonoBehaviour {
                     }
                     if (numCol == 5)
                     {
-                        if (nb_1 > 3)
+                        if (nbLibre > 3)
                         {
                             col5 = 1;
                         }
-                        else if (nb_0 == 2)
+                        else if (nbBloque == 2)
                         {
                             col5 = 0;
                         }
@@ -1491,10 +1491,10 @@ public class Destructor : MonoBehaviour {
                     // Compte le nombre de case libre et bloque
                     if (lastResult == 0)
                     {
-                        nb_1 = nb_1 + 1;
+                        nbLibre = nbLibre + 1;
                     }
                     else {
-                        nb_0 = nb_0 + 1;
+                        nbBloque = nbBloque + 1;
                     }
                     rNumbers.RemoveAt(rIndex); //this makes it so you don't use the same number twice
                 }
