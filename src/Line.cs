@@ -93,7 +93,7 @@ public class Line : MonoBehaviour {
 
         reInitColorCube();
 
-        Singleton<UtilsBall>.Instance.setVitesseTapis(Constants.VITESSE_TAPIS_ORIGN);
+        UtilsBall.Instance.setVitesseTapis(Constants.VITESSE_TAPIS_ORIGN);
 
         rb1.gameObject.transform.localPosition = new Vector3(2f, 0f, 0f);
         rb1.gameObject.transform.rotation = initRotation;
@@ -141,23 +141,23 @@ public class Line : MonoBehaviour {
 
 	void FixedUpdate () {
 
-        if (Singleton<UtilsBall>.Instance.isPlay())
+        if (UtilsBall.Instance.isPlay())
         {
             if (transform.position.z > 3.0f)
             {
-                transform.position = new Vector3(0f, transform.position.z * -0.005f, transform.position.z + Singleton<UtilsBall>.Instance.getVitesseTapis() * Time.deltaTime);
+                transform.position = new Vector3(0f, transform.position.z * -0.005f, transform.position.z + UtilsBall.Instance.getVitesseTapis() * Time.deltaTime);
             }
             else if (transform.position.z > 1.5f)
             {
-                transform.position = new Vector3(0f, 0f, transform.position.z + Singleton<UtilsBall>.Instance.getVitesseTapis() * Time.deltaTime);
+                transform.position = new Vector3(0f, 0f, transform.position.z + UtilsBall.Instance.getVitesseTapis() * Time.deltaTime);
             }
             else if (transform.position.z > 0.5f)
             {
-                transform.position = new Vector3(0f, 0.005f, transform.position.z + Singleton<UtilsBall>.Instance.getVitesseTapis() * Time.deltaTime);
+                transform.position = new Vector3(0f, 0.005f, transform.position.z + UtilsBall.Instance.getVitesseTapis() * Time.deltaTime);
             }
             else
             {
-                transform.position = new Vector3(0f, 0.01f, transform.position.z + Singleton<UtilsBall>.Instance.getVitesseTapis() * Time.deltaTime);
+                transform.position = new Vector3(0f, 0.01f, transform.position.z + UtilsBall.Instance.getVitesseTapis() * Time.deltaTime);
             }
             
         }
@@ -166,7 +166,7 @@ public class Line : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        if (Singleton<UtilsBall>.Instance.isPlay()) {
+        if (UtilsBall.Instance.isPlay()) {
             if (other.CompareTag("baliseX"))
             {
                 rb1.gameObject.transform.localPosition = new Vector3(2f, 0f, 0f);
@@ -209,11 +209,11 @@ public class Line : MonoBehaviour {
     void reInitColorCube()
     {
         ligneActive = false;
-        Singleton<UtilsBall>.Instance.changeColorCube(rd1);
-        Singleton<UtilsBall>.Instance.changeColorCube(rd2);
-        Singleton<UtilsBall>.Instance.changeColorCube(rd3);
-        Singleton<UtilsBall>.Instance.changeColorCube(rd4);
-        Singleton<UtilsBall>.Instance.changeColorCube(rd5);
-        Singleton<UtilsBall>.Instance.changeColorPlateauInfini(plateauInfini);
+        UtilsBall.Instance.changeColorCube(rd1);
+        UtilsBall.Instance.changeColorCube(rd2);
+        UtilsBall.Instance.changeColorCube(rd3);
+        UtilsBall.Instance.changeColorCube(rd4);
+        UtilsBall.Instance.changeColorCube(rd5);
+        UtilsBall.Instance.changeColorPlateauInfini(plateauInfini);
     }
 }
