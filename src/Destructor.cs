@@ -38,8 +38,6 @@ public class Destructor : MonoBehaviour {
     private Programme programme;
     private int numLine;
     private int numNiveauOld;
-    private static Dictionary<string, int> re;
-    private static Dictionary<string, int> rf;
     void Start () {
         animTampon1     = GameObject.FindGameObjectWithTag("tampon1").GetComponent<Animator>();
         animTampon2     = GameObject.FindGameObjectWithTag("tampon2").GetComponent<Animator>();
